@@ -67,6 +67,7 @@ namespace UnityEngine
 		{
 			T component = new T();
 			component.gameObject = this;
+			component.name = name;
 			components.Add(component);
 			Engine.Add(component);
 			return component;
@@ -169,7 +170,7 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Component
 	{
-		public Color color;
+		public Color color = new Color(1, 1, 1, 1);
 	}
 
 	public class Collider : Component

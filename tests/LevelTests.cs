@@ -1,4 +1,3 @@
-using System.Linq;
 using DarkTonic.MasterAudio;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -9,70 +8,70 @@ public class LevelTests
 	[Fact]
 	public void IntroHidesTheLevelThenScalesItInOneAfterAnotherUntilPlayable()
 	{
-		World.Play(1, World.Logo, TestLevel.Builder(), TestLevel.Builder());
-		TestLevel l = TestLevel.last;
+		World.Play(1, Scenes.Logo, Scenes.Level, Scenes.ThanksLevel);
 		Engine.Run(0.1f);
-		Assert.Equal(0, l.cube.transform.localScale.x);
-		Assert.Equal(0.001f, l.block.transform.localScale.x);
-		Assert.Equal(0.001f, l.belka.transform.localScale.x);
-		Assert.InRange(l.main.intensity, 0.01f, 0.5f);
-		Assert.False(l.nearBase.gameObject.activeSelf);
-		Assert.True(l.animator.IsAnimatingLevel());
+		Assert.Equal(0, World.Scale("Cube"));
+		Assert.Equal(0.001f, World.Scale("Block"));
+		Assert.Equal(0.001f, World.Scale("MoveBelka"));
+		Assert.InRange(World.Intensity("MainLight"), 0.01f, 0.5f);
+		Assert.False(World.Find("NearBase").gameObject.activeSelf);
+		Assert.True(LevelAnimator.Get().IsAnimatingLevel());
 
 		Engine.Run(0.7f);
-		Assert.True(l.cube.transform.localScale.x > 0);
-		Assert.Equal(0, l.parentCube.transform.localScale.x);
+		Assert.True(World.Scale("Cube") > 0);
+		Assert.Equal(0, World.Scale("ParentCube"));
 
 		Engine.Run(1.5f);
-		Assert.False(l.animator.IsAnimatingLevel());
-		Assert.Equal(1, l.cube.transform.localScale.x);
-		Assert.Equal(1, l.parentCube.transform.localScale.x);
-		Assert.Equal(2, l.block.transform.localScale.x);
-		Assert.Equal(1, l.belka.transform.localScale.x);
-		Assert.Equal(0.8f, l.main.intensity);
-		Assert.Equal(1.5f, l.point.intensity);
-		Assert.Equal(5, l.point.transform.localPosition.x);
-		Assert.Same(l.nearBase, l.piece.collidersBase);
-		Assert.False(l.nearBase.gameObject.activeSelf);
-		Assert.True(l.pair.gameObject.activeSelf);
-		Assert.False(l.single.gameObject.activeSelf);
-		Assert.Equal(1, l.button.localScale.x);
+		Assert.False(LevelAnimator.Get().IsAnimatingLevel());
+		Assert.Equal(1, World.Scale("Cube"));
+		Assert.Equal(1, World.Scale("ParentCube"));
+		Assert.Equal(2, World.Scale("Block"));
+		Assert.Equal(1, World.Scale("MoveBelka"));
+		Assert.Equal(0.8f, World.Intensity("MainLight"));
+		Assert.Equal(1.5f, World.Intensity("PointLight"));
+		Assert.Equal(5, World.Find("PointLight").localPosition.x);
+		Assert.Equal("NearBase", World.Find("Piece").GetComponent<KlocekScript>().collidersBase.gameObject.name);
+		Assert.False(World.Find("NearBase").gameObject.activeSelf);
+		Assert.True(World.Find("Pair").gameObject.activeSelf);
+		Assert.False(World.Find("Single").gameObject.activeSelf);
+		Assert.Equal(1, World.Scale("StagingSwitch"));
 	}
 
 	[Fact]
 	public void FinishSpinsTheLevelOutThenLoadsAndPlaysTheNextLevel()
 	{
-		World.Play(1, World.Logo, TestLevel.Builder(), TestLevel.Builder());
-		TestLevel l = TestLevel.last;
+		World.Play(1, Scenes.Logo, Scenes.Level, Scenes.Level);
 		Engine.Run(2.5f);
+		LevelAnimator solved = LevelAnimator.Get();
+		Transform blink = World.Find("Blink");
 		MasterAudio.played.Clear();
-		l.animator.AnimateLevelFinish();
-		Assert.True(l.animator.IsAnimatingLevel());
-		Assert.Null(l.blink.parent);
+		solved.AnimateLevelFinish();
+		Assert.True(solved.IsAnimatingLevel());
+		Assert.Null(blink.parent);
 		Assert.Contains(MasterAudio.played, s => s.StartsWith(AudioConfig.ANIMATE_LEVEL_VICTORY));
 
 		Engine.Run(1.8f);
-		Assert.Equal(0, l.cube.transform.localScale.x);
-		Assert.Equal(0, l.parentCube.transform.localScale.x);
-		Assert.Equal(0, l.belka.transform.localScale.x);
-		Assert.Equal(0, l.level.GetComponentInChildren<BeamHolder>().transform.localScale.z);
-		Assert.Equal(0, l.blink.localScale.x);
-		Assert.Equal(0, l.main.intensity);
+		Assert.Equal(0, World.Scale("Cube"));
+		Assert.Equal(0, World.Scale("ParentCube"));
+		Assert.Equal(0, World.Scale("MoveBelka"));
+		Assert.Equal(0, World.Find("Beam").localScale.z);
+		Assert.Equal(0, blink.localScale.x);
+		Assert.Equal(0, World.Intensity("MainLight"));
 		Assert.Contains(MasterAudio.played, s => s.StartsWith(AudioConfig.ANIMATE_LEVEL_OUT_2));
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
 
 		Engine.Run(0.3f);
 		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
-		Assert.NotSame(l.animator, LevelAnimator.Get());
+		Assert.NotSame(solved, LevelAnimator.Get());
 		Engine.Run(2.5f);
 		Assert.False(LevelAnimator.Get().IsAnimatingLevel());
-		Assert.Equal(1, TestLevel.last.button.localScale.x);
+		Assert.Equal(1, World.Scale("StagingSwitch"));
 	}
 
 	[Fact]
 	public void FinishingTheLastLevelLoadsTheFirst()
 	{
-		World.Play(2, World.Logo, TestLevel.Builder(), TestLevel.Builder());
+		World.Play(2, Scenes.Logo, Scenes.Level, Scenes.Level);
 		Engine.Run(2.5f);
 		LevelAnimator.Get().AnimateLevelFinish();
 		Engine.Run(2.5f);
@@ -82,20 +81,19 @@ public class LevelTests
 	[Fact]
 	public void FinishingTheThanksLevelBringsTheLogoInAndLoadsNothing()
 	{
-		World.Play(1, World.Logo, TestLevel.Builder(null, true));
-		TestLevel l = TestLevel.last;
+		World.Play(1, Scenes.Logo, Scenes.ThanksLevel);
 		Engine.Run(2.5f);
-		Assert.Equal(0, l.logo.localScale.x);
-		l.animator.AnimateLevelFinish();
+		Assert.Equal(0, World.Scale("HamsterLogo"));
+		LevelAnimator.Get().AnimateLevelFinish();
 		Engine.Run(3f);
-		Assert.Equal(1, l.logo.localScale.x);
+		Assert.Equal(1, World.Scale("HamsterLogo"));
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
 	}
 
 	[Fact]
 	public void LogoSceneGoesToTheFirstLevel()
 	{
-		World.Play(0, World.Logo, TestLevel.Builder());
+		World.Play(0, Scenes.Logo, Scenes.Level);
 		LevelAnimator.Get().NextLevel();
 		Engine.Run(1 / 60f);
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
@@ -104,12 +102,12 @@ public class LevelTests
 	[Fact]
 	public void OutDelayAddsUpTheBeamsAndTopLevelCubes()
 	{
-		World.Play(1, World.Logo, TestLevel.Builder(l =>
+		World.Play(1, Scenes.Logo, World.Level(animator =>
 		{
-			World.Add<BeamHolder>("Beam2", World.Add<SignScript>("Sign2", l.level).transform);
-			World.Add<BeamHolder>("Beam3", World.Add<SignScript>("Sign3", l.level).transform);
-			World.Add<KostkaScript>("Cube3", l.level);
-			World.Add<KostkaScript>("Cube4", l.level);
+			Scenes.Add<BeamHolder>("Beam2", Scenes.Add<SignScript>("Sign2", animator.transform).transform);
+			Scenes.Add<BeamHolder>("Beam3", Scenes.Add<SignScript>("Sign3", animator.transform).transform);
+			Scenes.Add<KostkaScript>("Cube3", animator.transform);
+			Scenes.Add<KostkaScript>("Cube4", animator.transform);
 		}));
 		Engine.Run(1 / 60f);
 		Assert.Equal(0.6f, LevelAnimator.Get().GetAnimationOutDelay(), 4);
@@ -120,10 +118,10 @@ public class LevelTests
 	[InlineData(true, true, 0.01f)]
 	public void SpeedUpShortensTheStagger(bool speedUp, bool superSpeedUp, float delayDelta)
 	{
-		World.Play(1, World.Logo, TestLevel.Builder(l =>
+		World.Play(1, Scenes.Logo, World.Level(animator =>
 		{
-			l.animator.speedUpAnimation = speedUp;
-			l.animator.superSpeedUpAnimation = superSpeedUp;
+			animator.speedUpAnimation = speedUp;
+			animator.superSpeedUpAnimation = superSpeedUp;
 		}));
 		Engine.Run(1 / 60f);
 		Assert.Equal(delayDelta * (1 / 1.5f + 2), LevelAnimator.Get().GetAnimationOutDelay(), 4);
@@ -132,25 +130,23 @@ public class LevelTests
 	[Fact]
 	public void AnimablesSetTheOrderInsteadOfTheSceneSearch()
 	{
-		World.Play(1, World.Logo, TestLevel.Builder(l => l.animator.animables = new[] { l.block.transform, l.cube.transform }));
-		TestLevel level = TestLevel.last;
+		World.Play(1, Scenes.Logo, World.Level(animator => animator.animables = new[] { World.Find("Block"), World.Find("Cube") }));
 		Engine.Run(0.8f);
-		Assert.True(level.block.transform.localScale.x > 0.001f);
-		Assert.Equal(0, level.cube.transform.localScale.x);
+		Assert.True(World.Scale("Block") > 0.001f);
+		Assert.Equal(0, World.Scale("Cube"));
 		Engine.Run(2f);
-		Assert.False(level.animator.IsAnimatingLevel());
-		Assert.Equal(1, level.cube.transform.localScale.x);
-		Assert.Equal(0, level.parentCube.transform.localScale.x);
+		Assert.False(LevelAnimator.Get().IsAnimatingLevel());
+		Assert.Equal(1, World.Scale("Cube"));
+		Assert.Equal(0, World.Scale("ParentCube"));
 	}
 
 	[Fact]
 	public void ScreenshotModeParksBlocksAndDoesNotWaitForThem()
 	{
-		World.Play(1, World.Logo, TestLevel.Builder(l => l.manager.disableKlockiAppearenceForScreenshots = true));
-		TestLevel level = TestLevel.last;
+		World.Play(1, Scenes.Logo, World.Level(animator => GameManagerScript.Get().disableKlockiAppearenceForScreenshots = true));
 		Engine.Run(2.5f);
-		Assert.Equal(3000, level.block.transform.position.x);
-		Assert.Equal(0.001f, level.block.transform.localScale.x);
-		Assert.False(level.animator.IsAnimatingLevel());
+		Assert.Equal(3000, World.Find("Block").position.x);
+		Assert.Equal(0.001f, World.Scale("Block"));
+		Assert.False(LevelAnimator.Get().IsAnimatingLevel());
 	}
 }

@@ -10,7 +10,7 @@ public class PartTests
 
 	static void NumberScene()
 	{
-		number = World.Add<Text>("LevelNumber").gameObject.AddComponent<LevelNumberScript>();
+		number = Scenes.Add<Text>("LevelNumber").gameObject.AddComponent<LevelNumberScript>();
 		number.GetComponent<Text>().color = new Color(1, 1, 1, 1);
 	}
 
@@ -48,7 +48,7 @@ public class PartTests
 	public void ArrowFadesToItsAlphaOrOut()
 	{
 		ArrowSpriteHelper arrow = null;
-		World.Play(0, () => arrow = World.Add<SpriteRenderer>("Arrow").gameObject.AddComponent<ArrowSpriteHelper>());
+		World.Play(0, () => arrow = Scenes.Add<SpriteRenderer>("Arrow").gameObject.AddComponent<ArrowSpriteHelper>());
 		arrow.originalAlpha = 0.6f;
 		Engine.Run(1 / 60f);
 		arrow.ShowArrow(true);
@@ -64,7 +64,7 @@ public class PartTests
 	[Fact]
 	public void LogoSnapsToItsStartThenSlidesToItsEnd()
 	{
-		World.Play(0, World.Logo);
+		World.Play(0, Scenes.Logo);
 		Transform logo = Object.FindObjectOfType<LighHamsterLogoAnimator>().transform;
 		Engine.Run(1 / 60f);
 		Assert.InRange(logo.localPosition.y, -5f, -4.8f);
@@ -89,8 +89,8 @@ public class PartTests
 		Transform[] markers = null;
 		World.Play(0, () =>
 		{
-			LineScript line = World.Add<LineScript>("Line");
-			markers = Enumerable.Range(0, 4).Select(i => World.Add<LinePointScript>("Point" + i, line.transform).transform).ToArray();
+			LineScript line = Scenes.Add<LineScript>("Line");
+			markers = Enumerable.Range(0, 4).Select(i => Scenes.Add<LinePointScript>("Point" + i, line.transform).transform).ToArray();
 			for (int i = 0; i < 4; i++) markers[i].localPosition = new Vector3(i, 0, 0);
 			markers[3].gameObject.SetActive(false);
 		});
@@ -111,10 +111,10 @@ public class PartTests
 		StagingPage[] pages = null;
 		World.Play(0, () =>
 		{
-			Transform staging = World.Make("Staging");
-			pages = new[] { World.Add<StagingPage>("Page0", staging), World.Add<StagingPage>("Page1", staging) };
+			Transform staging = Scenes.Make("Staging");
+			pages = new[] { Scenes.Add<StagingPage>("Page0", staging), Scenes.Add<StagingPage>("Page1", staging) };
 			pages[1].index = 1;
-			foreach (StagingPage page in pages) World.Add<Collider>("Piece", page.transform).gameObject.AddComponent<KlocekScript>();
+			foreach (StagingPage page in pages) Scenes.Add<Collider>("Piece", page.transform).gameObject.AddComponent<KlocekScript>();
 		});
 		Engine.Run(1 / 60f);
 		KlocekScript piece = pages[1].GetComponentInChildren<KlocekScript>();
