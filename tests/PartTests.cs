@@ -51,14 +51,14 @@ public class PartTests
 		World.Play(0, () => arrow = Scenes.Add<SpriteRenderer>("Arrow").gameObject.AddComponent<ArrowSpriteHelper>());
 		arrow.originalAlpha = 0.6f;
 		Engine.Run(1 / 60f);
+		arrow.ShowArrow(false);
+		Engine.Run(0.25f);
+		Assert.Equal(0, arrow.GetComponent<SpriteRenderer>().color.a);
 		arrow.ShowArrow(true);
 		Engine.Run(0.1f);
 		Assert.InRange(arrow.GetComponent<SpriteRenderer>().color.a, 0.1f, 0.59f);
 		Engine.Run(0.15f);
 		Assert.Equal(0.6f, arrow.GetComponent<SpriteRenderer>().color.a);
-		arrow.ShowArrow(false);
-		Engine.Run(0.25f);
-		Assert.Equal(0, arrow.GetComponent<SpriteRenderer>().color.a);
 	}
 
 	[Fact]
