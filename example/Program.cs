@@ -30,7 +30,7 @@ Report("Thanks-for-playing level solved");
 static void Report(string step)
 {
 	Console.WriteLine($"{Engine.time:0.00}s {step}: scene {SceneManager.GetActiveScene().buildIndex}, animating {LevelAnimator.Get().IsAnimatingLevel()}");
-	Console.WriteLine("  scales: " + string.Join(", ", Object.FindObjectsOfType<Transform>().Select(t => $"{t.gameObject.name} {t.localScale.x:0.##}")));
+	Console.WriteLine("  scales: " + string.Join(", ", Object.FindObjectsOfType<Transform>().Select(t => $"{t.gameObject.name} {t.localScale.x:0.###}")));
 	Console.WriteLine("  lights: " + string.Join(", ", Object.FindObjectsOfType<Light>().Select(l => $"{l.gameObject.name} {l.intensity:0.##}")));
 	Console.WriteLine("  sounds: " + string.Join(", ", MasterAudio.played));
 	MasterAudio.played.Clear();
