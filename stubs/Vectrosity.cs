@@ -8,16 +8,12 @@ namespace Vectrosity
 	{
 		/// <summary>The stand-in's own: every line made.</summary>
 		public static List<VectorLine> lines = new List<VectorLine>();
-		public string name;
-		public float width;
 		public Color color;
 		public List<Vector3> points3;
 		public List<Vector3> drawn;
 
 		public VectorLine(string name, List<Vector3> points, float width)
 		{
-			this.name = name;
-			this.width = width;
 			points3 = points;
 			lines.Add(this);
 		}
