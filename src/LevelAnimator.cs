@@ -346,7 +346,10 @@ public class LevelAnimator : MonoBehaviour {
 			}
 		}
 
-		lightPoint.GetComponent<Light>().DOIntensity(1, animationDelay + 0.7f);
+		if (lightPoint != null)
+		{
+			lightPoint.GetComponent<Light>().DOIntensity(1, animationDelay + 0.7f);
+		}
 		// LightsOut starts 0.6 s after the total stagger delay.
 		StartCoroutine(LightsOut(animationDelay + 0.6f));
 	}

@@ -78,10 +78,12 @@ public class LevelTests
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
 	}
 
-	[Fact]
-	public void FinishingTheThanksLevelBringsTheLogoInAndLoadsNothing()
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void FinishingTheThanksLevelBringsTheLogoInAndLoadsNothing(bool pointLight)
 	{
-		World.Play(1, Scenes.Logo, Scenes.ThanksLevel);
+		World.Play(1, Scenes.Logo, () => { Scenes.ThanksLevel(); World.Find("PointLight").gameObject.SetActive(pointLight); });
 		Engine.Run(2.5f);
 		Assert.Equal(0, World.Scale("HamsterLogo"));
 		LevelAnimator.Get().AnimateLevelFinish();
