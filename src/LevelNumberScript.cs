@@ -33,8 +33,7 @@ public class LevelNumberScript : MonoBehaviour {
 	}
 
 	public void FadeIn(){
-		float alphatoSetTo = 1;
-		text.DOFade (alphatoSetTo, 0.2f);
+		text.DOFade (1, 0.2f);
 	}
 
 	public void FadeOut(){
