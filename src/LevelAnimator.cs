@@ -457,7 +457,7 @@ public class LevelAnimator : MonoBehaviour {
 					}
 					else 
 					{
-						tweens.Add(animable.GetTransform().transform.DOScale(animable.GetOriginalScale(), 0.4f).SetDelay(newDelay).SetEase(Ease.OutBack).OnComplete(OnAnimateInComplete));
+						tweens.Add(animable.GetTransform().DOScale(animable.GetOriginalScale(), 0.4f).SetDelay(newDelay).SetEase(Ease.OutBack).OnComplete(OnAnimateInComplete));
 					}
 				}
 				
