@@ -560,7 +560,7 @@ public class LevelAnimator : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(delay);
 		
-		Transform clone = (Transform) Instantiate(prefab);
+		Transform clone = Instantiate(prefab);
 		clone.transform.localPosition = Vector3.zero;
 		clone.transform.position = positionToSpawn;
 	}

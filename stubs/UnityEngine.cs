@@ -32,14 +32,14 @@ namespace UnityEngine
 
 		public static T[] FindObjectsOfType<T>() where T : Object { return Engine.Live().OfType<T>().ToArray(); }
 
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			Transform from = original as Transform ?? ((GameObject)original).transform;
+			Transform from = original as Transform ?? (original as GameObject).transform;
 			GameObject copy = new GameObject(from.gameObject.name);
 			copy.transform.localPosition = from.localPosition;
 			copy.transform.localRotation = from.localRotation;
 			copy.transform.localScale = from.localScale;
-			return original is Transform ? copy.transform : copy;
+			return (T)(original is Transform ? (Object)copy.transform : copy);
 		}
 	}
 
